@@ -32,13 +32,14 @@ namespace KittingTool
             // row may move the current row on to the next new row.
             DataGridViewRow row = ComponentGrid.CurrentRow;
             ComponentGrid.EndEdit();
-            if (row == null || row.IsNewRow || string.IsNullOrWhiteSpace(Convert.ToString(row.Cells[ComponentColumn.Index].Value)))
+            string name = row == null || row.IsNewRow ? null : Convert.ToString(row.Cells[ComponentColumn.Index].Value);
+            if (string.IsNullOrWhiteSpace(name))
             {
                 MessageBox.Show("Error: Choose a component before adding a note");
                 return;
             }
 
-            using (NoteForm noteForm = new NoteForm(Convert.ToString(row.Cells[ComponentColumn.Index].Value)))
+            using (NoteForm noteForm = new NoteForm(name))
             {
                 if (noteForm.ShowDialog(this) == DialogResult.OK)
                 {
