@@ -17,7 +17,7 @@ namespace KittingTool
         private TextBox NoteBox;
         private Label NoteLabel;
         private Button NoteSaveButton;
-        private Label label1;
+        private Label OverwriteLabel;
 
         public NoteForm(string selectedDataName)
         {
@@ -55,7 +55,7 @@ namespace KittingTool
             NoteBox = new TextBox();
             NoteLabel = new Label();
             NoteSaveButton = new Button();
-            label1 = new Label();
+            OverwriteLabel = new Label();
             SuspendLayout();
             // 
             // NoteBox
@@ -85,21 +85,21 @@ namespace KittingTool
             NoteSaveButton.UseVisualStyleBackColor = true;
             NoteSaveButton.Click += new EventHandler(NoteButton_Click);
             // 
-            // label1
+            // OverwriteLabel
             // 
-            label1.AutoSize = true;
-            label1.Location = new Point(351, 13);
-            label1.Name = "label1";
-            label1.Size = new Size(164, 16);
-            label1.TabIndex = 3;
-            label1.Text = "*Overwrites previous note*";
+            OverwriteLabel.AutoSize = true;
+            OverwriteLabel.Location = new Point(351, 13);
+            OverwriteLabel.Name = "OverwriteLabel";
+            OverwriteLabel.Size = new Size(164, 16);
+            OverwriteLabel.TabIndex = 3;
+            OverwriteLabel.Text = "*Overwrites previous note*";
             // 
             // NoteForm
             // 
             AutoScaleDimensions = new SizeF(8F, 16F);
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(532, 203);
-            Controls.Add(label1);
+            Controls.Add(OverwriteLabel);
             Controls.Add(NoteSaveButton);
             Controls.Add(NoteLabel);
             Controls.Add(NoteBox);

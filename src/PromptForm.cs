@@ -20,7 +20,7 @@ namespace KittingTool
         private TextBox dateTextBox;
         private Label dateLabel;
         private TextBox noteTextBox;
-        private Label label1;
+        private Label noteLabel;
         private TextBox userTextBox;
         private Label userLabel;
         private CheckBox completeCheckBox;
@@ -146,7 +146,7 @@ namespace KittingTool
             dateTextBox = new TextBox();
             dateLabel = new Label();
             noteTextBox = new TextBox();
-            label1 = new Label();
+            noteLabel = new Label();
             userTextBox = new TextBox();
             userLabel = new Label();
             completeCheckBox = new CheckBox();
@@ -221,14 +221,14 @@ namespace KittingTool
             noteTextBox.TabIndex = 4;
             noteTextBox.KeyDown += new KeyEventHandler(NoteTextBox_KeyDown);
             // 
-            // label1
+            // noteLabel
             // 
-            label1.AutoSize = true;
-            label1.Location = new Point(15, 235);
-            label1.Name = "label1";
-            label1.Size = new Size(46, 16);
-            label1.TabIndex = 8;
-            label1.Text = "Notes:";
+            noteLabel.AutoSize = true;
+            noteLabel.Location = new Point(15, 235);
+            noteLabel.Name = "noteLabel";
+            noteLabel.Size = new Size(46, 16);
+            noteLabel.TabIndex = 8;
+            noteLabel.Text = "Notes:";
             // 
             // userTextBox
             // 
@@ -266,7 +266,7 @@ namespace KittingTool
             Controls.Add(completeCheckBox);
             Controls.Add(userLabel);
             Controls.Add(userTextBox);
-            Controls.Add(label1);
+            Controls.Add(noteLabel);
             Controls.Add(noteTextBox);
             Controls.Add(dateLabel);
             Controls.Add(dateTextBox);
