@@ -36,7 +36,7 @@ namespace KittingTool
             Close();
         }
 
-        private void NoteButton_Click(object sender, EventArgs e)
+        private void NoteSaveButton_Click(object sender, EventArgs e)
         {
             SaveNote();
         }
@@ -83,7 +83,7 @@ namespace KittingTool
             NoteSaveButton.TabIndex = 2;
             NoteSaveButton.Text = "Save";
             NoteSaveButton.UseVisualStyleBackColor = true;
-            NoteSaveButton.Click += new EventHandler(NoteButton_Click);
+            NoteSaveButton.Click += new EventHandler(NoteSaveButton_Click);
             // 
             // OverwriteLabel
             // 

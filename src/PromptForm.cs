@@ -51,7 +51,7 @@ namespace KittingTool
         /// Enter walks focus through reference, PO number, user, date and note, then saves.
         /// Suppressing the key stops the default Enter handling.
         /// </summary>
-        private void ReferenceNumberTextBox_KeyDown(object sender, KeyEventArgs e)
+        private void ReferenceTextBox_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
             {
@@ -78,7 +78,7 @@ namespace KittingTool
             }
         }
 
-        private void Date_KeyDown(object sender, KeyEventArgs e)
+        private void DateTextBox_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
             {
@@ -167,7 +167,7 @@ namespace KittingTool
             ReferenceTextBox.Name = "ReferenceTextBox";
             ReferenceTextBox.Size = new Size(136, 22);
             ReferenceTextBox.TabIndex = 0;
-            ReferenceTextBox.KeyDown += new KeyEventHandler(ReferenceNumberTextBox_KeyDown);
+            ReferenceTextBox.KeyDown += new KeyEventHandler(ReferenceTextBox_KeyDown);
             // 
             // PromptSaveButton
             // 
@@ -202,7 +202,7 @@ namespace KittingTool
             dateTextBox.Name = "dateTextBox";
             dateTextBox.Size = new Size(135, 22);
             dateTextBox.TabIndex = 3;
-            dateTextBox.KeyDown += new KeyEventHandler(Date_KeyDown);
+            dateTextBox.KeyDown += new KeyEventHandler(DateTextBox_KeyDown);
             // 
             // dateLabel
             // 
