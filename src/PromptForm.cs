@@ -250,7 +250,7 @@ namespace KittingTool
             // completeCheckBox
             // 
             completeCheckBox.AutoSize = true;
-            completeCheckBox.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
+            completeCheckBox.CheckAlign = ContentAlignment.MiddleRight;
             completeCheckBox.Location = new Point(15, 280);
             completeCheckBox.Name = "completeCheckBox";
             completeCheckBox.Size = new Size(94, 20);
@@ -260,7 +260,7 @@ namespace KittingTool
             // 
             // PromptForm
             // 
-            AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
+            AutoScaleDimensions = new SizeF(8F, 16F);
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(282, 353);
             Controls.Add(completeCheckBox);
